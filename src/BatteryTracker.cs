@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class BatteryTracker : MonoBehaviour {
+	private TextMesh value;
+	private GameObject meter;
+	private Vector3 initScale;
+
+	void Start () {
+		value = transform.Find ("Value").GetComponent<TextMesh> ();
+		meter = transform.Find ("Meter").gameObject;
+		initScale = meter.transform.localScale;
+		Vector3 tempChange = meter.transform.localScale;
+		tempChange.y = GameControl.battery / 100 * initScale.y;
+		meter.transform.localScale = tempChange;
+		value.text = "" + GameControl.battery + "%";
+	}
+
+	void Update () {
+		value.text = "" + GameControl.battery + "%";
+	}
+}

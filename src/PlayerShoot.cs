@@ -1,0 +1,54 @@
+/*
+ * Fires while GameControl.canShoot is set. Update starts one Shooting coroutine, which keeps
+ * spawning shots at bulletSpawn in the hero's facing until GameControl.shootTimer is no longer
+ * positive. Gun level 1 fires one bullet every 0.25 s, level 2 fires two bullets side by side
+ * every 0.2 s, and level 3 fires a firebomb every 0.66 s.
+ */
+using UnityEngine;
+using System.Collections;
+
+public class PlayerShoot : MonoBehaviour {
+
+    public GameObject bullet;
+    public GameObject bulletSpawn;
+    public GameObject firebomb;
+    /// <summary>
+    /// cc is 1 while a Shooting coroutine is running, so Update never starts a second one.
+    /// </summary>
+    private int cc = 0;
+	
+	// Update is called once per frame
+	void Update () {
+        if (GameControl.canShoot && cc == 0) {
+            cc = 1;
+            StartCoroutine("Shooting");
+        }
+	}
+
+    IEnumerator Shooting() {
+        while (GameControl.shootTimer > 0)
+        {
+            GameObject bb;
+            switch (GameControl.shootLevel) {
+                case 1:
+                    bb = Instantiate(bullet, bulletSpawn.transform.position, transform.rotation) as GameObject;
+                    yield return new WaitForSeconds(0.25f);
+                    break;
+                case 2:
+                    bb = Instantiate(bullet, bulletSpawn.transform.position, transform.rotation) as GameObject;
+                    // Translate works in local space, so the two bullets sit 1.05 units to either
+                    // side of the spawn point, across the hero's facing.
+                    bb.transform.Translate(-1.05f, 0, 0);
+                    bb = Instantiate(bullet, bulletSpawn.transform.position, transform.rotation) as GameObject;
+                    bb.transform.Translate(1.05f, 0, 0);
+                    yield return new WaitForSeconds(0.2f);
+                    break;
+                case 3:
+                    Instantiate(firebomb, bulletSpawn.transform.position, transform.rotation);
+                    yield return new WaitForSeconds(0.66f);
+                    break;
+            }
+        }
+        cc = 0;
+    }
+}
