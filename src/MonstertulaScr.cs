@@ -306,6 +306,7 @@ public class MonstertulaScr : MonoBehaviour {
 	
 	void DoDie()
 	{
+		if(die) return;
 		gameObject.tag = "Enemy_dead";
 		targetPos = transform.position;
 		anim.Stop();

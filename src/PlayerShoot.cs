@@ -2,7 +2,7 @@
  * Fires while GameControl.canShoot is set. Update starts one Shooting coroutine, which keeps
  * spawning shots at bulletSpawn in the hero's facing until GameControl.shootTimer is no longer
  * positive. Gun level 1 fires one bullet every 0.25 s, level 2 fires two bullets side by side
- * every 0.2 s, and level 3 fires a firebomb every 0.66 s.
+ * every 0.2 s, and level 3 and up fires a firebomb every 0.66 s.
  */
 using UnityEngine;
 using System.Collections;
@@ -44,6 +44,7 @@ public class PlayerShoot : MonoBehaviour {
                     yield return new WaitForSeconds(0.2f);
                     break;
                 case 3:
+                default:
                     Instantiate(firebomb, bulletSpawn.transform.position, transform.rotation);
                     yield return new WaitForSeconds(0.66f);
                     break;

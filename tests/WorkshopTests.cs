@@ -2,6 +2,14 @@ using UnityEngine;
 using Xunit;
 
 public class WorkshopTests : GameTest {
+	// Each upgrade button with its GameControl level and price table.
+	public static TheoryData<string, string, string> Upgrades = new TheoryData<string, string, string> {
+		{ "UpgradeCharacter", "charLevel", "costUpgradeCharacter" },
+		{ "ShieldUpgrade", "shieldLevel", "costUpgradeShield" },
+		{ "ShootUpgrade", "shootLevel", "costUpgradeShoot" },
+		{ "TurboUpgrade", "turboLevel", "costUpgradeTurbo" },
+	};
+
 	public WorkshopTests() {
 		Run("click Store", "frames 15");
 	}
@@ -42,10 +50,7 @@ public class WorkshopTests : GameTest {
 	}
 
 	[Theory]
-	[InlineData("UpgradeCharacter", "charLevel", "costUpgradeCharacter")]
-	[InlineData("ShieldUpgrade", "shieldLevel", "costUpgradeShield")]
-	[InlineData("ShootUpgrade", "shootLevel", "costUpgradeShoot")]
-	[InlineData("TurboUpgrade", "turboLevel", "costUpgradeTurbo")]
+	[MemberData(nameof(Upgrades))]
 	public void EachLevelCostsItsPriceUpToTheGreyMax(string button, string level, string prices) {
 		int[] cost = Field<int[]>(prices);
 		GameControl.money = cost[0] + cost[1] + cost[2] + cost[3] + 1;
@@ -63,10 +68,7 @@ public class WorkshopTests : GameTest {
 	}
 
 	[Theory]
-	[InlineData("UpgradeCharacter", "charLevel", "costUpgradeCharacter")]
-	[InlineData("ShieldUpgrade", "shieldLevel", "costUpgradeShield")]
-	[InlineData("ShootUpgrade", "shootLevel", "costUpgradeShoot")]
-	[InlineData("TurboUpgrade", "turboLevel", "costUpgradeTurbo")]
+	[MemberData(nameof(Upgrades))]
 	public void TooLittleMoneyBuysNothing(string button, string level, string prices) {
 		GameControl.money = Field<int[]>(prices)[0] - 1;
 		Run("click " + button, "frames 15");
