@@ -23,13 +23,10 @@ namespace UnityEngine {
 			}
 			loadedLevelName = name;
 			building = new List<GameObject>();
-			try {
-				levels[name]();
-			} finally {
-				List<GameObject> made = building;
-				building = null;
-				GameObject.GoLive(made);
-			}
+			levels[name]();
+			List<GameObject> made = building;
+			building = null;
+			GameObject.GoLive(made);
 		}
 
 		// Ends the run: every live object goes, kept ones too.
@@ -48,6 +45,7 @@ namespace UnityEngine {
 			foreach (string message in new[] { "Start", "Update" }) {
 				foreach (GameObject go in snapshot) {
 					foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList()) {
+						// Start once, before the first Update; both only while live, active and enabled.
 						if (!go || !go.activeInHierarchy || !b.enabled || b.started != (message == "Update")) {
 							continue;
 						}

@@ -34,7 +34,7 @@ namespace UnityEngine {
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
 
-		public float magnitude { get { return (float)Math.Sqrt(Dot(this, this)); } }
+		internal float magnitude { get { return (float)Math.Sqrt(Dot(this, this)); } }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) {
 			return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -48,11 +48,11 @@ namespace UnityEngine {
 			return new Vector3(a.x * d, a.y * d, a.z * d);
 		}
 
-		public static float Dot(Vector3 a, Vector3 b) {
+		internal static float Dot(Vector3 a, Vector3 b) {
 			return a.x * b.x + a.y * b.y + a.z * b.z;
 		}
 
-		public static Vector3 Cross(Vector3 a, Vector3 b) {
+		internal static Vector3 Cross(Vector3 a, Vector3 b) {
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
 

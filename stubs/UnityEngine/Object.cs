@@ -118,10 +118,6 @@ namespace UnityEngine {
 			return c;
 		}
 
-		public T AddComponent<T>() where T : Component {
-			return (T)AddComponent(typeof(T));
-		}
-
 		// Calls the method on each behaviour of this object that has it.
 		public void SendMessage(string methodName, object value = null) {
 			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList()) {
