@@ -69,7 +69,7 @@ namespace UnityEngine {
 		// The live objects of the running level (and those kept over loads), in the order they went live.
 		internal static readonly List<GameObject> live = new List<GameObject>();
 		internal readonly List<Component> components = new List<Component>();
-		internal bool isLive, keep;
+		internal bool keep;
 		bool active = true;
 		public string tag = "Untagged";
 
@@ -112,7 +112,7 @@ namespace UnityEngine {
 			Component c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);
-			if (isLive && c is MonoBehaviour b) {
+			if (c is MonoBehaviour b && live.Contains(this)) {
 				b.Call("Awake");
 			}
 			return c;
@@ -161,10 +161,7 @@ namespace UnityEngine {
 		// Awake runs once the whole hierarchy or level is in place; an object destroyed in Awake
 		// gets no more calls.
 		internal static void GoLive(List<GameObject> made) {
-			foreach (GameObject go in made) {
-				go.isLive = true;
-				live.Add(go);
-			}
+			live.AddRange(made);
 			foreach (GameObject go in made) {
 				foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList()) {
 					if (go) {
@@ -176,7 +173,6 @@ namespace UnityEngine {
 
 		internal void Remove() {
 			destroyed = true;
-			isLive = false;
 			live.Remove(this);
 			foreach (Transform child in transform.children) {
 				child.gameObject.Remove();
@@ -220,14 +216,13 @@ namespace UnityEngine {
 		}
 
 		static readonly List<Routine> routines = new List<Routine>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		internal bool started;
 
 		// Calls a message method (Awake, Update, OnMouseDown...) if this behaviour has one.
 		internal object Call(string method, object value = null) {
-			string key = GetType().FullName + "." + method;
-			if (!methods.TryGetValue(key, out MethodInfo m)) {
-				methods[key] = m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (!methods.TryGetValue((GetType(), method), out MethodInfo m)) {
+				methods[(GetType(), method)] = m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			}
 			if (m == null) {
 				return null;
