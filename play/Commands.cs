@@ -48,8 +48,10 @@ public static class Commands {
 		case "show":
 			GameObject shown = Live(rest);
 			if (shown != null) {
-				Console.WriteLine(rest + " at " + shown.transform.position + (shown.activeInHierarchy ? " active" : " inactive"));
-				ShowTexts(shown.transform);
+				Transform t = shown.transform;
+				Console.WriteLine(rest + " at " + t.position + " scale " + t.localScale + " facing " + t.rotation * Vector3.forward
+					+ (shown.activeInHierarchy ? " active" : " inactive"));
+				Show(t);
 			}
 			break;
 		case "state":
@@ -83,7 +85,8 @@ public static class Commands {
 		return go;
 	}
 
-	// As in Unity, a disabled collider meets nothing.
+	// As in Unity, a disabled collider meets nothing, and both sides get their messages even when a
+	// handler destroys one (Unity takes it away at the end of the frame).
 	static void Touch(string a, string b) {
 		GameObject first = Live(a), second = Live(b);
 		if (first == null || second == null) {
@@ -103,20 +106,28 @@ public static class Commands {
 	}
 
 	static void Meet(GameObject go, GameObject other) {
-		if (go && other) {
-			go.SendMessage("OnCollisionEnter", new Collision(other));
-			go.SendMessage("OnCollisionStay", new Collision(other));
-			go.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
-		}
+		go.SendMessage("OnCollisionEnter", new Collision(other));
+		go.SendMessage("OnCollisionStay", new Collision(other));
+		go.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
 	}
 
-	static void ShowTexts(Transform t) {
+	// What Unity would draw of the object and each child: its text, its renderer with the colour of
+	// each material, and the animation clips that are playing.
+	static void Show(Transform t) {
 		TextMesh text = t.GetComponent<TextMesh>();
 		if (text != null) {
 			Console.WriteLine("  " + t.name + ": " + text.text.Replace("\n", "\\n"));
 		}
+		Renderer renderer = t.GetComponent<Renderer>();
+		if (renderer != null) {
+			Console.WriteLine("  " + t.name + ": renderer " + (renderer.enabled ? "on" : "off") + string.Concat(renderer.materials.Select(m => " " + m.color)));
+		}
+		Animation anim = t.GetComponent<Animation>();
+		if (anim != null && anim.playing.Any()) {
+			Console.WriteLine("  " + t.name + ": playing " + string.Join(", ", anim.playing));
+		}
 		for (int i = 0; i < t.childCount; i++) {
-			ShowTexts(t.GetChild(i));
+			Show(t.GetChild(i));
 		}
 	}
 

@@ -48,6 +48,16 @@ public class BoosterTests : LevelTest {
 		Assert.Equal("Enemy_dead", tarantula.tag);
 	}
 
+	[Fact]
+	public void AFireBombNamedFirstInTheContactTakesAMonstertulasLife() {
+		GameObject monstertula = Spawn(2);
+		GameControl.shootLevel = 3;
+		Drop("ES_Red", 20, 20);
+		Run("touch insPlayer ES_Red", "frames 2", "touch FireBomb monstertula");
+		Assert.Null(GameObject.Find("FireBomb"));
+		Assert.Equal(2, Icons(monstertula));
+	}
+
 	[Theory]
 	[InlineData("ES_Red", "shootTimer", "canShoot")]
 	[InlineData("ES_Green", "turboTimer", "turbo")]

@@ -65,6 +65,9 @@ namespace UnityEngine {
 			}
 		}
 
+		// For the host's `show`: the clips that are playing.
+		public IEnumerable<string> playing { get { return states.Where(p => p.Value.playing).Select(p => p.Key); } }
+
 		public void Play(string animation) {
 			Stop();
 			this[animation].time = 0;

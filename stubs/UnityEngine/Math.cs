@@ -153,6 +153,10 @@ namespace UnityEngine {
 		public static Color operator -(Color x, Color y) {
 			return new Color(x.r - y.r, x.g - y.g, x.b - y.b, x.a - y.a);
 		}
+
+		public override string ToString() {
+			return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", r, g, b, a);
+		}
 	}
 
 	public struct Rect {
