@@ -16,6 +16,7 @@ public class BatteryTracker : MonoBehaviour {
 	}
 
 	void Update () {
+		meter.transform.localScale = new Vector3 (initScale.x, GameControl.battery / 100 * initScale.y, initScale.z);
 		value.text = "" + GameControl.battery + "%";
 	}
 }

@@ -6,7 +6,7 @@ public class CharLevel : MonoBehaviour {
 	private GameObject moifObj;
 	private GameObject[] level;
 	private Vector3 camPos;
-	private string descText = "Upgrade your characters level\nto increase your lives!\n\n<b>Next Level: " + (GameControl.charLevel + 1) + "</b>\nLives = " + (GameControl.maxLives + 1);
+	private string descText => "Upgrade your characters level\nto increase your lives!\n\n<b>Next Level: " + (GameControl.charLevel + 1) + "</b>\nLives = " + (GameControl.maxLives + 1);
 
 	void Start () {
 		level = new GameObject[5];

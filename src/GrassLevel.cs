@@ -54,7 +54,7 @@ public class GrassLevel : MonoBehaviour {
 	}
 	
 	IEnumerator SpawnMonstertula() {
-		while (spawnTimerTarantula > 0) {
+		while (spawnTimerMonstertula > 0) {
 			yield return new WaitForSeconds (spawnTimerMonstertula);
 			if (!GameControl.playerDead) {
 				StartCoroutine(SpawnEnemy(2,1)); //spawn 1 monstertula
@@ -80,7 +80,7 @@ public class GrassLevel : MonoBehaviour {
 				cWall = sTransform.FindChild("bushwall_right");
 			}
 			
-			bush = UnityEngine.Random.Range(1, cWall.childCount);
+			bush = UnityEngine.Random.Range(1, cWall.childCount + 1);
 			Mathf.RoundToInt(bush);
 			cBush = cWall.FindChild("bush" + bush);
 			cBush.gameObject.GetComponent<Animation>().Play("BushShake");
@@ -103,7 +103,7 @@ public class GrassLevel : MonoBehaviour {
 				cWall = sTransform.FindChild("bushwall_right");
 			}
 			
-			bush = UnityEngine.Random.Range(1, cWall.childCount);
+			bush = UnityEngine.Random.Range(1, cWall.childCount + 1);
 			Mathf.RoundToInt(bush);
 			cBush = cWall.FindChild("bush" + bush);
 			cBush.gameObject.GetComponent<Animation>().Play("BushShake");

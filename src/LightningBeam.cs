@@ -31,6 +31,9 @@ public class LightningBeam : MonoBehaviour {
 			frameCount = 0;
 		}
 		GetComponent<LineRenderer>().SetPosition(0, player.transform.position);
+		if (target == null) {
+			return;
+		}
 		GetComponent<LineRenderer>().SetPosition(1, target.transform.position);
 		Vector2 ctex = rend.material.mainTextureScale;
 		ctex.x = Vector3.Distance (player.transform.position, target.transform.position) / 30;

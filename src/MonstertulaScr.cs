@@ -13,6 +13,7 @@ public class MonstertulaScr : MonoBehaviour {
 	private int stTimer = 0;
 	private int health;
 	public GameObject healthIcon;
+	private GameObject[] lives;
 	
 	private SkinnedMeshRenderer rend;
 	private bool blink;
@@ -29,9 +30,11 @@ public class MonstertulaScr : MonoBehaviour {
 		targetPos = new Vector3(player.transform.position.x,player.transform.position.y,player.transform.position.z);
 		moveSpeed = 15f;
 		health = 3;
+		lives = new GameObject[health];
 		for(int i = 1; i <= health; ++i)
 		{
 			GameObject h = Instantiate(healthIcon, transform.position, Quaternion.identity) as GameObject;
+			lives[i - 1] = h;
 			h.name = "life "+i;
 			h.GetComponent<HealthTarget>().target = gameObject;
 			h.GetComponent<HealthTarget>().health = health;
@@ -210,7 +213,7 @@ public class MonstertulaScr : MonoBehaviour {
 	{
 		if(!die)
 		{
-			GameObject l = GameObject.Find("life " + health);
+			GameObject l = lives[health - 1];
 			if(l.GetComponent<HealthTarget>().target == gameObject)
 			{
 				Destroy(l.gameObject);
@@ -290,7 +293,7 @@ public class MonstertulaScr : MonoBehaviour {
 			
 			for(int i = 1; i <= health; ++i)
 			{
-				GameObject l = GameObject.Find("life " + i);
+				GameObject l = lives[i - 1];
 				if(l.GetComponent<HealthTarget>().target == gameObject)
 				{
 					Destroy(l.gameObject);

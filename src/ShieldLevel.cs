@@ -18,24 +18,23 @@ public class ShieldLevel : MonoBehaviour {
 	void Start () {
 		descText = new string[5];
 
-		// The level number is joined into these strings at Start, so they show the level that was
-		// current then, plus one.
-		descText[0] = "<b>Next Shield Level: " + (GameControl.shieldLevel+1) + "</b>" +
+		// Each text names the level it leads to: descText[n-1], shown at level n, names level n+1.
+		descText[0] = "<b>Next Shield Level: 2</b>" +
 						"\nLarger shield bubble." +
 						"\nAutomatically fires" +
 						"\nlightning beams at nearby" +
 						"\nenemis!";
 		
-		descText[1] = "<b>Next Shield Level: " + (GameControl.shieldLevel+1) + "</b>" +
+		descText[1] = "<b>Next Shield Level: 3</b>" +
 						"\nLarger shield bubble." +
 						"\nLightning beams now" +
 						"\nfires at a higher rate and" +
 						"\ndistance!";
 		
-		descText[2] = "<b>Next Shield Level: " + (GameControl.shieldLevel+1) + "</b>" +
+		descText[2] = "<b>Next Shield Level: 4</b>" +
 						"\n???";
 		
-		descText[3] = "<b>Next Shield Level: " + (GameControl.shieldLevel+1) + "</b>" +
+		descText[3] = "<b>Next Shield Level: 5</b>" +
 						"\n???";
 		
 		descText[4] = "<b>Shield is at max level.</b>";

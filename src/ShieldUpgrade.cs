@@ -39,7 +39,7 @@ public class ShieldUpgrade : MonoBehaviour {
 	}
 	
 	void OnMouseDown() {
-		if (GameControl.shieldLevel < GameControl.shieldLevelMax) {
+		if (!clicked && GameControl.shieldLevel < GameControl.shieldLevelMax) {
 			if (GameControl.money >= GameControl.costUpgradeShield [GameControl.shieldLevel-1]) {
 				anim.Play ("Push");
 				anim["Push"].speed = 3;

@@ -16,13 +16,12 @@ public class ShootLevel : MonoBehaviour {
 	void Start () {
 		descText = new string[5];
 
-		// The level number is fixed when Start runs, so the shown next level is the level at that
-		// time plus one.
-		descText[0] = "<b>Next Gun Level: " + (GameControl.shootLevel+1) + "</b>" +
+		// Each text names the level it leads to: descText[n-1], shown at level n, names level n+1.
+		descText[0] = "<b>Next Gun Level: 2</b>" +
 					  "\nFires two bullets at once." +
 					  "\nHigher fire rate.";
 		
-		descText[1] = "<b>Next Gun Level: " + (GameControl.shootLevel+1) + "</b>" +
+		descText[1] = "<b>Next Gun Level: 3</b>" +
 					  "\nFires bombs that explode when" +
 					  "\nthey touch something, also" +
 					  "\ndamaging any enemy caught in" +
@@ -30,10 +29,10 @@ public class ShootLevel : MonoBehaviour {
 					  "\nAlso fires bullets in" +
 					  "\nall directions when exploding.";
 		
-		descText[2] = "<b>Next Gun Level: " + (GameControl.shootLevel+1) + "</b>" +
+		descText[2] = "<b>Next Gun Level: 4</b>" +
 					  "\n???";
 		
-		descText[3] = "<b>Next Gun Level: " + (GameControl.shootLevel+1) + "</b>" +
+		descText[3] = "<b>Next Gun Level: 5</b>" +
 					  "\n???";
 		
 		descText[4] = "<b>Gun is at max level.</b>";

@@ -38,7 +38,7 @@ public class ShootUpgrade : MonoBehaviour {
 	}
 	
 	void OnMouseDown() {
-		if (GameControl.shootLevel < GameControl.shootLevelMax) {
+		if (!clicked && GameControl.shootLevel < GameControl.shootLevelMax) {
 			// The price of moving from level n to n+1 sits at costUpgradeShoot[n-1]. For example,
 			// at level 1 the check and the charge both read index 0.
 			if (GameControl.money >= GameControl.costUpgradeShoot [GameControl.shootLevel-1]) {

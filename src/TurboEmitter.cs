@@ -19,7 +19,7 @@ public class TurboEmitter : MonoBehaviour {
 			{
 				count -= 1;
 			}
-			else if(count == 0)
+			else if(count <= 0)
 			{
 				count = timer;
 				Instantiate(turbo,transform.position, Quaternion.Euler(-90f,180f,0f));

@@ -16,18 +16,17 @@ public class TurboLevel : MonoBehaviour {
 	void Start () {
 		descText = new string[5];
 		
-		// The next level number is captured once at Start, so it shows the level at that time plus
-		// one.
-		descText[0] = "<b>Next Turbo Level: " + (GameControl.turboLevel+1) + "</b>" +
+		// Each text names the level it leads to: descText[n-1], shown at level n, names level n+1.
+		descText[0] = "<b>Next Turbo Level: 2</b>" +
 					  "\n????";
 		
-		descText[1] = "<b>Next Turbo Level: " + (GameControl.turboLevel+1) + "</b>" +
+		descText[1] = "<b>Next Turbo Level: 3</b>" +
 					  "\n????";
 		
-		descText[2] = "<b>Next Turbo Level: " + (GameControl.turboLevel+1) + "</b>" +
+		descText[2] = "<b>Next Turbo Level: 4</b>" +
 					  "\n????";
 		
-		descText[3] = "<b>Next Turbo Level: " + (GameControl.turboLevel+1) + "</b>" +
+		descText[3] = "<b>Next Turbo Level: 5</b>" +
 					  "\n????";
 		
 		descText[4] = "<b>Turbo is at max level.</b>";

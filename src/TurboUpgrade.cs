@@ -39,7 +39,7 @@ public class TurboUpgrade : MonoBehaviour {
 	void OnMouseDown() {
 		// && evaluates the money check only below max, so the price table is never read once
 		// turboLevel reaches turboLevelMax.
-		if (GameControl.turboLevel < GameControl.turboLevelMax && GameControl.money >= GameControl.costUpgradeTurbo [GameControl.turboLevel-1]) {
+		if (!clicked && GameControl.turboLevel < GameControl.turboLevelMax && GameControl.money >= GameControl.costUpgradeTurbo [GameControl.turboLevel-1]) {
 			anim.Play ("Push");
 			anim["Push"].speed = 3;
 			clicked = true;

@@ -36,7 +36,7 @@ public class UpgradeCharacter : MonoBehaviour {
 	
 	void OnMouseDown()
 	{
-		if(GameControl.charLevel < GameControl.charLevelMax && GameControl.money >= GameControl.costUpgradeCharacter[GameControl.charLevel - 1])
+		if(!clicked && GameControl.charLevel < GameControl.charLevelMax && GameControl.money >= GameControl.costUpgradeCharacter[GameControl.charLevel - 1])
 		{
 			anim.Play("Push");
 			anim["Push"].speed = 3f;

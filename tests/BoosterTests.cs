@@ -50,6 +50,7 @@ public class BoosterTests : LevelTest {
 
 	[Fact]
 	public void AFireBombNamedFirstInTheContactTakesAMonstertulasLife() {
+		Spawn(2).name = "other";
 		GameObject monstertula = Spawn(2);
 		GameControl.shootLevel = 3;
 		Drop("ES_Red", 20, 20);
@@ -143,6 +144,7 @@ public class BoosterTests : LevelTest {
 
 	[Fact]
 	public void AGoldSphereReleasesASupernovaThatBurnsEnemies() {
+		Spawn(2).name = "other";
 		GameObject tarantula = Spawn(1), monstertula = Spawn(2);
 		Drop("ES_Gold", 20, 20);
 		int score = GameControl.score + 3;

@@ -27,12 +27,14 @@ public class WorkshopTests : GameTest {
 		Vector3 marker = GameObject.Find("CharLevel/level2").transform.position;
 		Assert.Equal(1, marker.y);
 		Assert.Equal(new Vector3(marker.x, 4, marker.z), GameObject.Find("LevelUpEffect(Clone)").transform.position);
+		Run("hover CharLevel");
+		Assert.EndsWith("<b>Next Level: 3</b>\nLives = 5", Text("InfoFrame(Clone)/Text"));
 	}
 
 	[Theory]
-	[InlineData("Shield", "Next Shield Level: 2", 0)]
-	[InlineData("Shoot", "Next Gun Level: 2", 90)]
-	[InlineData("Turbo", "Next Turbo Level: 2", 0)]
+	[InlineData("Shield", "Next Shield Level: 3", 0)]
+	[InlineData("Shoot", "Next Gun Level: 3", 90)]
+	[InlineData("Turbo", "Next Turbo Level: 3", 0)]
 	public void ABoosterUpgradeRaisesItsRow(string kind, string next, int fontSize) {
 		GameControl.money = 500;
 		Assert.Equal("500", Text(kind + "Upgrade/Cost/Text"));
@@ -65,6 +67,15 @@ public class WorkshopTests : GameTest {
 		Assert.Equal(1, GameControl.money);
 		Assert.Equal(new Color(0.3f, 0.3f, 0.3f), Tint(button + "/Button", 1));
 		Assert.Equal(new Color(0.5f, 0.5f, 0.5f), Tint(button + "/Button", 0));
+	}
+
+	[Theory]
+	[MemberData(nameof(Upgrades))]
+	public void ASecondClickDuringThePushIsNotCharged(string button, string level, string prices) {
+		GameControl.money = 100000;
+		Run("click " + button, "frames 2", "click " + button, "frames 15");
+		Assert.Equal(2, Field<int>(level));
+		Assert.Equal(100000 - Field<int[]>(prices)[0], GameControl.money);
 	}
 
 	[Theory]
