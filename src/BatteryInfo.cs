@@ -20,15 +20,15 @@ public class BatteryInfo : MonoBehaviour {
 			moifObj.transform.position = new Vector3(camPos.x - 18.5f, 30, camPos.z);
 			if (description != null) {
 				if (GameControl.battery < GameControl.maxBattery) {
-					string minePre = string.Empty;
+					string minutePre = string.Empty;
 					string hourPre = string.Empty;
 					if (new DateTime(tempTime).Minute < 10) {
-						minePre = "0";
+						minutePre = "0";
 					}
 					if (new DateTime(tempTime).Hour < 10) {
 						hourPre = "0";
 					}
-					descText = "<b>Next battery in:</b>\n" + GameControl.batteryTimeRemaining.Minutes + "m " + GameControl.batteryTimeRemaining.Seconds + "s\n\nFull battery at:\n" + hourPre + new DateTime(tempTime).Hour + ":" + minePre + new DateTime(tempTime).Minute;
+					descText = "<b>Next battery in:</b>\n" + GameControl.batteryTimeRemaining.Minutes + "m " + GameControl.batteryTimeRemaining.Seconds + "s\n\nFull battery at:\n" + hourPre + new DateTime(tempTime).Hour + ":" + minutePre + new DateTime(tempTime).Minute;
 				} else {
 					descText = "Battery is full!";
 				}

@@ -17,7 +17,7 @@ public class EnergySpheres_pickup : MonoBehaviour {
     /// These are the spawn area bounds: x between -70 and 70 and z between -26 and 43. Every sphere
     /// and life spawns there at height 0.3.
     /// </summary>
-    private float spawnX1 = -70.0f, spawnX2 = 70.0f, spawnY1 = 43.0f, spawnY2 = -26.0f;
+    private float spawnX1 = -70.0f, spawnX2 = 70.0f, spawnZ1 = 43.0f, spawnZ2 = -26.0f;
            
     void OnCollisionEnter(Collision es)
     {
@@ -50,14 +50,14 @@ public class EnergySpheres_pickup : MonoBehaviour {
             
             // A new white sphere always replaces the collected one, so the number of white spheres
             // on the field stays constant.
-            GameObject ES_white = Instantiate(whiteSphere, new Vector3(Random.Range(spawnX1, spawnX2), 0.3f, Random.Range(spawnY1, spawnY2)), transform.rotation) as GameObject;
+            GameObject ES_white = Instantiate(whiteSphere, new Vector3(Random.Range(spawnX1, spawnX2), 0.3f, Random.Range(spawnZ1, spawnZ2)), transform.rotation) as GameObject;
             ES_white.name = "ES_White";
 
             chance = Random.Range(0, 100);
             // Only 98 and 99 pass, a 2 percent chance of an extra life per white sphere.
             if(chance >= 97.5f)
             {
-                GameObject LifePickup = Instantiate(life, new Vector3(Random.Range(spawnX1, spawnX2), 0.3f, Random.Range(spawnY1, spawnY2)), Quaternion.identity) as GameObject;
+                GameObject LifePickup = Instantiate(life, new Vector3(Random.Range(spawnX1, spawnX2), 0.3f, Random.Range(spawnZ1, spawnZ2)), Quaternion.identity) as GameObject;
                 LifePickup.name = "Life";
             }
         }
@@ -159,8 +159,8 @@ public class EnergySpheres_pickup : MonoBehaviour {
             GameControl.Combo(es.gameObject);
             GameControl.boosterSphereCount -= 1;
             // The supernova appears where the gold sphere was, not at this object.
-            GameObject gold = Instantiate(supernova, es.transform.position, Quaternion.Euler(90, 0, 0)) as GameObject;
-            gold.name = "supernova";
+            GameObject nova = Instantiate(supernova, es.transform.position, Quaternion.Euler(90, 0, 0)) as GameObject;
+            nova.name = "supernova";
         }
     }
 
@@ -186,22 +186,22 @@ public class EnergySpheres_pickup : MonoBehaviour {
 
         if (spawnType >= 0.0f && spawnType <= 31.0f)
         {
-            GameObject ES_red = Instantiate(redSphere, new Vector3(Random.Range(spawnX1, spawnX2), 0.3f, Random.Range(spawnY1, spawnY2)), transform.rotation) as GameObject;
+            GameObject ES_red = Instantiate(redSphere, new Vector3(Random.Range(spawnX1, spawnX2), 0.3f, Random.Range(spawnZ1, spawnZ2)), transform.rotation) as GameObject;
             ES_red.name = "ES_Red";
         }
         else if (spawnType > 31.0f && spawnType <= 62.0f)
         {
-            GameObject ES_green = Instantiate(greenSphere, new Vector3(Random.Range(spawnX1, spawnX2), 0.3f, Random.Range(spawnY1, spawnY2)), transform.rotation) as GameObject;
+            GameObject ES_green = Instantiate(greenSphere, new Vector3(Random.Range(spawnX1, spawnX2), 0.3f, Random.Range(spawnZ1, spawnZ2)), transform.rotation) as GameObject;
             ES_green.name = "ES_Green";
         }
         else if (spawnType > 62.0f && spawnType <= 93.0f)
         {
-            GameObject ES_blue = Instantiate(blueSphere, new Vector3(Random.Range(spawnX1, spawnX2), 0.3f,Random.Range(spawnY1, spawnY2)), transform.rotation) as GameObject;
+            GameObject ES_blue = Instantiate(blueSphere, new Vector3(Random.Range(spawnX1, spawnX2), 0.3f,Random.Range(spawnZ1, spawnZ2)), transform.rotation) as GameObject;
             ES_blue.name = "ES_Blue";
         }
         else if (spawnType > 93 && spawnType <= 100)
         {
-            GameObject ES_gold = Instantiate(goldSphere, new Vector3(Random.Range(spawnX1, spawnX2), 0.3f, Random.Range(spawnY1, spawnY2)), transform.rotation) as GameObject;
+            GameObject ES_gold = Instantiate(goldSphere, new Vector3(Random.Range(spawnX1, spawnX2), 0.3f, Random.Range(spawnZ1, spawnZ2)), transform.rotation) as GameObject;
             ES_gold.name = "ES_Gold";
         }
         // The count rises by one on every call and is matched by the decrement when a booster

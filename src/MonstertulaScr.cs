@@ -105,9 +105,9 @@ public class MonstertulaScr : MonoBehaviour {
 						
 						GameControl.beamTimer = 60;
 						GameObject lightTemp = Instantiate(GameControl.lightning, transform.position, transform.rotation) as GameObject;
-						Vector3 scale = lightTemp.transform.position;
-						scale.y = 5f;
-						lightTemp.transform.position = scale;
+						Vector3 lightPos = lightTemp.transform.position;
+						lightPos.y = 5f;
+						lightTemp.transform.position = lightPos;
 						lightTemp.transform.parent = transform;
 						lightTemp.transform.localScale = new Vector3(0.65f, 0.65f, 0.65f);
 						LoseLife();
@@ -135,9 +135,9 @@ public class MonstertulaScr : MonoBehaviour {
 						
 						GameControl.beamTimer = 60;
 						GameObject lightTemp = Instantiate(GameControl.lightning, transform.position, transform.rotation) as GameObject;
-						Vector3 scale = lightTemp.transform.position;
-						scale.y = 5f;
-						lightTemp.transform.position = scale;
+						Vector3 lightPos = lightTemp.transform.position;
+						lightPos.y = 5f;
+						lightTemp.transform.position = lightPos;
 						lightTemp.transform.parent = transform;
 						lightTemp.transform.localScale = new Vector3(0.65f, 0.65f, 0.65f);
 						LoseLife();
@@ -178,9 +178,9 @@ public class MonstertulaScr : MonoBehaviour {
 					{
 						shieldTouched = true;
 						GameObject lightTemp = Instantiate(GameControl.lightning, transform.position, transform.rotation) as GameObject;
-						Vector3 scale = lightTemp.transform.position;
-						scale.y = 5f;
-						lightTemp.transform.position = scale;
+						Vector3 lightPos = lightTemp.transform.position;
+						lightPos.y = 5f;
+						lightTemp.transform.position = lightPos;
 						lightTemp.transform.parent = transform;
 						lightTemp.transform.localScale = new Vector3(0.65f, 0.65f, 0.65f);
 						LoseLife();
@@ -236,9 +236,9 @@ public class MonstertulaScr : MonoBehaviour {
 				{
 					shieldTouched = true;
 					GameObject lightTemp = Instantiate(GameControl.lightning, transform.position, transform.rotation) as GameObject;
-					Vector3 scale = lightTemp.transform.position;
-					scale.y = 5f;
-					lightTemp.transform.position = scale;
+					Vector3 lightPos = lightTemp.transform.position;
+					lightPos.y = 5f;
+					lightTemp.transform.position = lightPos;
 					lightTemp.transform.parent = transform;
 					lightTemp.transform.localScale = new Vector3(0.65f, 0.65f, 0.65f);
 					LoseLife();
@@ -287,9 +287,9 @@ public class MonstertulaScr : MonoBehaviour {
 			GameObject ap = Instantiate(ashPile, transform.position, Quaternion.identity) as GameObject;
 			ap.transform.localScale = new Vector3(1.5f, 1.5f, 1f);
 			GameObject smokeTemp = Instantiate(smoke, transform.position, Quaternion.Euler(90f, 0f, 0f)) as GameObject;
-			textpos = smokeTemp.transform.position;
-			textpos.y = 2f;
-			smokeTemp.transform.position = textpos;
+			Vector3 smokePos = smokeTemp.transform.position;
+			smokePos.y = 2f;
+			smokeTemp.transform.position = smokePos;
 			
 			for(int i = 1; i <= health; ++i)
 			{

@@ -13,14 +13,15 @@ public class PlayerShoot : MonoBehaviour {
     public GameObject bulletSpawn;
     public GameObject firebomb;
     /// <summary>
-    /// cc is 1 while a Shooting coroutine is running, so Update never starts a second one.
+    /// shootingRoutines is 1 while a Shooting coroutine is running, so Update never starts a
+    /// second one.
     /// </summary>
-    private int cc = 0;
+    private int shootingRoutines = 0;
 	
 	// Update is called once per frame
 	void Update () {
-        if (GameControl.canShoot && cc == 0) {
-            cc = 1;
+        if (GameControl.canShoot && shootingRoutines == 0) {
+            shootingRoutines = 1;
             StartCoroutine("Shooting");
         }
 	}
@@ -28,19 +29,19 @@ public class PlayerShoot : MonoBehaviour {
     IEnumerator Shooting() {
         while (GameControl.shootTimer > 0)
         {
-            GameObject bb;
+            GameObject shot;
             switch (GameControl.shootLevel) {
                 case 1:
-                    bb = Instantiate(bullet, bulletSpawn.transform.position, transform.rotation) as GameObject;
+                    Instantiate(bullet, bulletSpawn.transform.position, transform.rotation);
                     yield return new WaitForSeconds(0.25f);
                     break;
                 case 2:
-                    bb = Instantiate(bullet, bulletSpawn.transform.position, transform.rotation) as GameObject;
+                    shot = Instantiate(bullet, bulletSpawn.transform.position, transform.rotation) as GameObject;
                     // Translate works in local space, so the two bullets sit 1.05 units to either
                     // side of the spawn point, across the hero's facing.
-                    bb.transform.Translate(-1.05f, 0, 0);
-                    bb = Instantiate(bullet, bulletSpawn.transform.position, transform.rotation) as GameObject;
-                    bb.transform.Translate(1.05f, 0, 0);
+                    shot.transform.Translate(-1.05f, 0, 0);
+                    shot = Instantiate(bullet, bulletSpawn.transform.position, transform.rotation) as GameObject;
+                    shot.transform.Translate(1.05f, 0, 0);
                     yield return new WaitForSeconds(0.2f);
                     break;
                 case 3:
@@ -50,6 +51,6 @@ public class PlayerShoot : MonoBehaviour {
                     break;
             }
         }
-        cc = 0;
+        shootingRoutines = 0;
     }
 }

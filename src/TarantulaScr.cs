@@ -91,9 +91,9 @@ public class TarantulaScr : MonoBehaviour {
 						
 						GameControl.beamTimer = 90;
 						GameObject lightTemp = Instantiate(GameControl.lightning, transform.position, transform.rotation) as GameObject;
-						Vector3 scale = lightTemp.transform.position;
-						scale.y = 5f;
-						lightTemp.transform.position = scale;
+						Vector3 lightPos = lightTemp.transform.position;
+						lightPos.y = 5f;
+						lightTemp.transform.position = lightPos;
 						DoDie();
 					}
 				}
@@ -110,9 +110,9 @@ public class TarantulaScr : MonoBehaviour {
 					
 					GameControl.beamTimer = 60;
 					GameObject lightTemp = Instantiate(GameControl.lightning, transform.position, transform.rotation) as GameObject;
-					Vector3 scale = lightTemp.transform.position;
-					scale.y = 5f;
-					lightTemp.transform.position = scale;
+					Vector3 lightPos = lightTemp.transform.position;
+					lightPos.y = 5f;
+					lightTemp.transform.position = lightPos;
 					DoDie();
 				}
 			}
@@ -130,9 +130,9 @@ public class TarantulaScr : MonoBehaviour {
 					{
 						shieldTouched = true;
 						GameObject lightTemp = Instantiate(GameControl.lightning, transform.position, transform.rotation) as GameObject;
-						Vector3 scale = lightTemp.transform.position;
-						scale.y = 5f;
-						lightTemp.transform.position = scale;
+						Vector3 lightPos = lightTemp.transform.position;
+						lightPos.y = 5f;
+						lightTemp.transform.position = lightPos;
 						DoDie();
 					}
 					break;
@@ -159,9 +159,9 @@ public class TarantulaScr : MonoBehaviour {
 			{
 				shieldTouched = true;
 				GameObject lightTemp = Instantiate(GameControl.lightning, transform.position, transform.rotation) as GameObject;
-				Vector3 scale = lightTemp.transform.position;
-				scale.y = 5f;
-				lightTemp.transform.position = scale;
+				Vector3 lightPos = lightTemp.transform.position;
+				lightPos.y = 5f;
+				lightTemp.transform.position = lightPos;
 				DoDie();
 			}
 			else
@@ -199,9 +199,9 @@ public class TarantulaScr : MonoBehaviour {
 			score.transform.position = textpos;
 			Instantiate(ashPile, transform.position, Quaternion.identity);
 			GameObject smokeTemp = Instantiate(smoke, transform.position, Quaternion.Euler(90f, 0f, 0f)) as GameObject;
-			textpos = smokeTemp.transform.position;
-			textpos.y = 2f;
-			smokeTemp.transform.position = textpos;
+			Vector3 smokePos = smokeTemp.transform.position;
+			smokePos.y = 2f;
+			smokeTemp.transform.position = smokePos;
 		}
 		else if(other.GetComponent<ParticleSystem>().name == "FireBomb_Explosion")
 		{

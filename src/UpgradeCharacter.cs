@@ -54,9 +54,9 @@ public class UpgradeCharacter : MonoBehaviour {
 			clicked = false;
 			GameControl.charLevel += 1;
 
-			Transform newPos = levelFrame.transform.Find("level" + GameControl.charLevel);
+			Transform newLevel = levelFrame.transform.Find("level" + GameControl.charLevel);
 
-			GameObject fxTemp = Instantiate(levelUpEffect, newPos.position, Quaternion.Euler(-90f,0f,0f)) as GameObject;
+			GameObject fxTemp = Instantiate(levelUpEffect, newLevel.position, Quaternion.Euler(-90f,0f,0f)) as GameObject;
 			Vector3 fxpos = fxTemp.transform.position;
 			fxpos.y = 4f;
 			fxTemp.transform.position = fxpos;
