@@ -9,7 +9,7 @@ public class CharLevel : MonoBehaviour {
 	private string descText => "Upgrade your characters level\nto increase your lives!\n\n<b>Next Level: " + (GameControl.charLevel + 1) + "</b>\nLives = " + (GameControl.maxLives + 1);
 
 	void Start () {
-		level = new GameObject[5];
+		level = new GameObject[GameControl.charLevelMax];
 		for (int i=0; i<GameControl.charLevelMax; i++) {
 			level [i] = transform.Find ("level" + (i + 1)).gameObject;
 			Vector3 pos = level [i].transform.position;

@@ -91,7 +91,7 @@ public class GameControl : MonoBehaviour {
 		spawnPowerupCounter = 0;
 		boosterSphereCount = 0;
 		firstTimePlaying = true;
-		waitTime = new TimeSpan (0, 0, 10, 0); //h, m, s
+		waitTime = new TimeSpan (0, 0, 10, 0); //d, h, m, s
 		nextLife = 0;
 		StartCoroutine ("TimeTick");
 	}
@@ -167,7 +167,7 @@ public class GameControl : MonoBehaviour {
 
 	public static bool Play() {
 		if (battery > 0) {
-			if (battery == 100) {
+			if (battery == maxBattery) {
 				nextLife = DateTime.Now.Ticks + waitTime.Ticks;
 			}
 			battery -= 10;

@@ -16,7 +16,7 @@ public class ShieldLevel : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		descText = new string[5];
+		descText = new string[GameControl.shieldLevelMax];
 
 		// Each text names the level it leads to: descText[n-1], shown at level n, names level n+1.
 		descText[0] = "<b>Next Shield Level: 2</b>" +

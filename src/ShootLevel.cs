@@ -14,7 +14,7 @@ public class ShootLevel : MonoBehaviour {
 	private string[] descText;
 	// Use this for initialization
 	void Start () {
-		descText = new string[5];
+		descText = new string[GameControl.shootLevelMax];
 
 		// Each text names the level it leads to: descText[n-1], shown at level n, names level n+1.
 		descText[0] = "<b>Next Gun Level: 2</b>" +
