@@ -48,7 +48,7 @@ public class BatteryInfo : MonoBehaviour {
 
 	void OnMouseExit() {
 		if (moifObj != null) {
-			Destroy (moifObj.gameObject);
+			Destroy (moifObj);
 			moifObj = null;
 			description = null;
 		}

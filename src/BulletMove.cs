@@ -25,10 +25,9 @@ public class BulletMove : MonoBehaviour {
 
     void OnCollisionEnter(Collision col)
     {
-        string wall = "wall";
         string colName = col.gameObject.name;
 
-        if (colName.Contains(wall)) {
+        if (colName.Contains("wall")) {
             Destroy(gameObject);
         }
         else if(colName == "insPlayer")

@@ -4,7 +4,7 @@ public class CameraScreenControl : MonoBehaviour {
 
 	void Start () {
 		float targetaspect = 1.6f;
-		float windowaspect = (float)Screen.width / (float)Screen.height;
+		float windowaspect = (float)Screen.width / Screen.height;
 		float scaleheight = windowaspect / targetaspect;
 		Camera camera = GetComponent<Camera>();
 		if (scaleheight < 1.0f)

@@ -44,7 +44,7 @@ public class CharLevel : MonoBehaviour {
 	
 	void OnMouseExit() {
 		if (moifObj != null) {
-			Destroy (moifObj.gameObject);
+			Destroy (moifObj);
 			moifObj = null;
 			description = null;
 		}

@@ -27,9 +27,8 @@ public class FireBomb : MonoBehaviour {
 
     void OnCollisionEnter(Collision other)
     {
-        string wall = "wall";
         string colName = other.gameObject.name;
-        if(colName.Contains(wall) || other.gameObject.CompareTag("Enemy"))
+        if(colName.Contains("wall") || other.gameObject.CompareTag("Enemy"))
         {
             GameObject explode = Instantiate(explosion, transform.position, transform.rotation) as GameObject;
             explode.transform.Rotate(90, 0, 0);

@@ -71,7 +71,6 @@ public class GrassLevel : MonoBehaviour {
 		
 		if (type == 1) { //tarantula
 			side = UnityEngine.Random.Range (1, 4); //1 = left, 2 = top, 3 = right
-			Mathf.RoundToInt(side);
 			if (side == 1) { // left wall
 				cWall = sTransform.FindChild("bushwall_left");
 			} else if (side == 2) { // top wall
@@ -81,7 +80,6 @@ public class GrassLevel : MonoBehaviour {
 			}
 			
 			bush = UnityEngine.Random.Range(1, cWall.childCount + 1);
-			Mathf.RoundToInt(bush);
 			cBush = cWall.FindChild("bush" + bush);
 			cBush.gameObject.GetComponent<Animation>().Play("BushShake");
 			pos = cBush.position;
@@ -94,7 +92,6 @@ public class GrassLevel : MonoBehaviour {
 			
 		} else if (type == 2) { //monstertula
 			side = UnityEngine.Random.Range (1, 4); //1 = left, 2 = top, 3 = right
-			Mathf.RoundToInt(side);
 			if (side == 1) { // left wall
 				cWall = sTransform.FindChild("bushwall_left");
 			} else if (side == 2) { // top wall
@@ -104,7 +101,6 @@ public class GrassLevel : MonoBehaviour {
 			}
 			
 			bush = UnityEngine.Random.Range(1, cWall.childCount + 1);
-			Mathf.RoundToInt(bush);
 			cBush = cWall.FindChild("bush" + bush);
 			cBush.gameObject.GetComponent<Animation>().Play("BushShake");
 			pos = cBush.position;

@@ -7,7 +7,7 @@ public class Interface : MonoBehaviour {
 	void Start () {
 		for (int i=0; i<GameControl.lives; i++) {
 			GameObject heart = Instantiate(this.heart, new Vector3(-41.5f + i*5.5f, 16, -33), Quaternion.identity) as GameObject;
-			heart.gameObject.name = "heart " + (i+1);
+			heart.name = "heart " + (i+1);
 		}
 	}
 	

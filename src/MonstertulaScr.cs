@@ -216,7 +216,7 @@ public class MonstertulaScr : MonoBehaviour {
 			GameObject l = lives[health - 1];
 			if(l.GetComponent<HealthTarget>().target == gameObject)
 			{
-				Destroy(l.gameObject);
+				Destroy(l);
 			}
 			health--;
 			if(health < 1)
@@ -296,7 +296,7 @@ public class MonstertulaScr : MonoBehaviour {
 				GameObject l = lives[i - 1];
 				if(l.GetComponent<HealthTarget>().target == gameObject)
 				{
-					Destroy(l.gameObject);
+					Destroy(l);
 				}
 			}
 			

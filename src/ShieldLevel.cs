@@ -79,7 +79,7 @@ public class ShieldLevel : MonoBehaviour {
 	
 	void OnMouseExit() {
 		if (moifObj != null) {
-			Destroy(moifObj.gameObject);
+			Destroy(moifObj);
 			moifObj = null;
 			description = null;
 		}

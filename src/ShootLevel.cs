@@ -82,7 +82,7 @@ public class ShootLevel : MonoBehaviour {
 	
 	void OnMouseExit() {
 		if (moifObj != null) {
-			Destroy(moifObj.gameObject);
+			Destroy(moifObj);
 			moifObj = null;
 			description = null;
 		}

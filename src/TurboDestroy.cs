@@ -3,9 +3,9 @@ using UnityEngine;
 public class TurboDestroy : MonoBehaviour {
 
 	void Update () {
-		if(transform.gameObject.GetComponent<ParticleSystem>().isStopped)
+		if(GetComponent<ParticleSystem>().isStopped)
 		{
-			Destroy(transform.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

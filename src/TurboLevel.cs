@@ -70,7 +70,7 @@ public class TurboLevel : MonoBehaviour {
 	
 	void OnMouseExit() {
 		if (moifObj != null) {
-			Destroy(moifObj.gameObject);
+			Destroy(moifObj);
 			moifObj = null;
 			description = null;
 		}
